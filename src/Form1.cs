@@ -676,6 +676,42 @@ namespace DarkConquest
         }
 
         /// <summary>
+        /// Runs on a pool thread from StopWatch at 3:00. The boss comes down from HiddenTop with its
+        /// weapon under it, and StartEndGame then blocks this thread until the game is over or won.
+        /// </summary>
+        private void GameIsFinished()
+        {
+            _endGame = true;
+            FlashScreen();
+
+            Invoke(new MethodInvoker(() =>
+            {
+                _boss.Top = BaseSize;
+                bossLifeStatus.Visible = true;
+                bossLifeStatus.BringToFront();
+                _bossWeapon.Top = _boss.Top + _boss.Height;
+                _bossWeapon.Left = _boss.Left + _bossWeapon.Width / 2;
+                _bossWeapon.Visible = true;
+                bossWeaponTimer.Enabled = true;
+            }));
+
+            StartEndGame();
+        }
+
+        /// <summary>
+        /// Tops the rockets left up to BaseSize, the hundred hits that win. AddExtraRockets blocks
+        /// for three seconds, so this runs on a pool thread.
+        /// </summary>
+        private void MaximizeAmmunition()
+        {
+            var missing = BaseSize - (_weaponFiredTotalAmount - _weaponFired);
+            if (missing > 0)
+            {
+                AddExtraRockets(missing);
+            }
+        }
+
+        /// <summary>
         /// Refills energy, then makes the boss chase the ship at 2 px per axis per loop. The loop
         /// blocks with Thread.Sleep and marshals every move through Invoke, so it must run off the
         /// UI thread. It exits on pause, game over or a win.
