@@ -104,10 +104,14 @@ namespace DarkConquest
             if (!Singleton.WaitOne(TimeSpan.Zero, true))
             {
                 CloseApplication();
+                return;
             }
 
             InitializeComponent();
             FontLoader();
+            if (IsDisposed)
+                return;
+
             LayoutMethod();
             StartStars();
             ThemeMusic();
