@@ -52,9 +52,13 @@ namespace DarkConquest.Tests
                 ui = new Control();
                 ui.CreateControl();
                 ready.Set();
-                // Application.Exit, which the game calls to close, ends a loop; the next one goes on.
+                // Application.Exit, which the game calls to close, ends a loop and takes the thread's
+                // synchronization context with it; the next loop goes on with a new one.
                 while (true)
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     Application.Run(new ApplicationContext());
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
@@ -104,13 +108,27 @@ namespace DarkConquest.Tests
         /// <summary>Runs a method of the form on a pool thread, as Task.Run does in the game.</summary>
         public Task RunInBackground(string method) => Task.Run(() => Method(method).Invoke(Form, null));
 
-        public void Press(Keys key)
+        /// <summary>A key down and its release, in one go so that no timer tick falls between.</summary>
+        public void Press(Keys key, int times = 1) => Do(() =>
         {
-            Do(() => Method("OnKeyDown").Invoke(Form, new object[] {new KeyEventArgs(key)}));
-            Do(() => Method("OnKeyUp").Invoke(Form, new object[] {new KeyEventArgs(key)}));
-        }
+            for (var i = 0; i < times; i++)
+            {
+                KeyDown(key);
+                Method("OnKeyUp").Invoke(Form, new object[] {new KeyEventArgs(key)});
+            }
+        });
 
         public void KeyDown(Keys key) => Do(() => Method("OnKeyDown").Invoke(Form, new object[] {new KeyEventArgs(key)}));
+
+        /// <summary>Stops the alien weapons, for a test that must not lose energy to them.</summary>
+        public void HoldAlienWeapons() => Do(() => Get<System.Windows.Forms.Timer>("alienWeaponTimer").Stop());
+
+        /// <summary>Lets the alien weapons fall on the ship until the fifth energy loss ends the game.</summary>
+        public void Lose()
+        {
+            Set("_energyLost", 4);
+            WaitFor(() => Get<bool>("_gameOver"));
+        }
 
         public void Click(string control) =>
             Do(() => typeof(Control).GetMethod("OnClick", Members).Invoke(Get<Control>(control), new object[] {EventArgs.Empty}));
@@ -129,12 +147,12 @@ namespace DarkConquest.Tests
         /// <summary>
         /// Clicks a button of the next message box that opens, on the thread that shows it.
         /// </summary>
-        public static Task<string> Answer(string button)
+        public static Task<string> Answer(string button, int seconds = 10)
         {
             return Task.Run(() =>
             {
                 var watch = Stopwatch.StartNew();
-                while (watch.Elapsed.TotalSeconds < 10)
+                while (watch.Elapsed.TotalSeconds < seconds)
                 {
                     var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                     if (box != null)

@@ -1,4 +1,8 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using NAudio.Wave;
 using Xunit;
@@ -28,6 +32,68 @@ namespace DarkConquest.Tests
                 game.WaitFor(() => game.Text("timeElapsedCounter") == "00:01");
                 game.WaitFor(() => game.Text("playerMessage") == "Mission objective: Destroy everything" && game.Visible("playerMessage"));
             }
+        }
+
+        [Fact]
+        public void FontFromMediaDrawsTheLabels()
+        {
+            using (var game = Game.Start(play: false))
+            {
+                var font = Game.Call(() => game.Control<Label>("welcome").Font);
+                Assert.Equal("DejaVu Sans", font.FontFamily.Name);
+                Assert.Equal(75, font.Size);
+                Assert.Equal(22, Game.Call(() => game.Control<Label>("timeElapsedCounter").Font.Size));
+            }
+        }
+
+        [Fact]
+        public async Task MissingFontAsksAndYesGoesOnWithTheDesignerFonts()
+        {
+            var box = Game.Answer("Yes");
+            using (var game = Game.Start(directory: Path.GetTempPath()))
+            {
+                Assert.Equal("Information", await box);
+                Assert.False(game.Form.IsDisposed);
+                Assert.Equal(72, Math.Round(Game.Call(() => game.Control<Label>("welcome").Font.Size)));
+            }
+        }
+
+        [Fact]
+        public async Task MissingFontAsksAndNoCloses()
+        {
+            var box = Game.Answer("No");
+            using (var game = Game.Start(play: false, directory: Path.GetTempPath()))
+            {
+                Assert.Equal("Information", await box);
+                Assert.True(game.Form.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void SecondCopyClosesQuietly()
+        {
+            // The first copy's thread holds the mutex; under Mono a named mutex is seen only inside
+            // one process, so the second copy is made on another thread.
+            Game.Do(() => { });
+            Directory.SetCurrentDirectory(Path.Combine(Game.Root, "src"));
+            Form1 second = null;
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    second = new Form1();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(10000));
+            Assert.Null(error);
+            Assert.True(second.IsDisposed);
         }
     }
 }
