@@ -991,7 +991,7 @@ namespace DarkConquest
                     r++;
                 }
 
-                BackColor = Color.FromArgb(255, r, r, r);
+                Invoke(new MethodInvoker(() => BackColor = Color.FromArgb(255, r, r, r)));
             }
 
             foreach (Control x in Controls)
@@ -1013,7 +1013,7 @@ namespace DarkConquest
                     r--;
                 }
 
-                BackColor = Color.FromArgb(255, r, r, r);
+                Invoke(new MethodInvoker(() => BackColor = Color.FromArgb(255, r, r, r)));
             }
         }
 
