@@ -120,6 +120,12 @@ namespace DarkConquest.Tests
 
         public void KeyDown(Keys key) => Do(() => Method("OnKeyDown").Invoke(Form, new object[] {new KeyEventArgs(key)}));
 
+        /// <summary>
+        /// Steers the ship left of the columns that the drops fall in (300 and on), so that none
+        /// lands on it by chance in a test that counts rockets or points.
+        /// </summary>
+        public void MoveAside() => Press(Keys.Left, 40);
+
         /// <summary>Stops the alien weapons, for a test that must not lose energy to them.</summary>
         public void HoldAlienWeapons() => Do(() => Get<System.Windows.Forms.Timer>("alienWeaponTimer").Stop());
 

@@ -63,6 +63,7 @@ namespace DarkConquest.Tests
         {
             using (var game = Game.Start())
             {
+                game.MoveAside();
                 game.Press(Keys.Space);
                 game.WaitFor(() => game.Text("statusWeaponFiredCounter") == "1 / 100");
                 var rocket = game.Get<PictureBox>("pictureRocketWeapon").Image;
@@ -92,6 +93,7 @@ namespace DarkConquest.Tests
         {
             using (var game = Game.Start())
             {
+                game.MoveAside();
                 game.Set("_weaponFired", 89);
                 game.Press(Keys.Space);
                 game.WaitFor(() => game.Text("statusWeaponFiredCounter") == "90 / 100");
@@ -111,13 +113,12 @@ namespace DarkConquest.Tests
         {
             using (var game = Game.Start())
             {
-                game.Press(Keys.Left, 5);
-                game.WaitFor(() => Left(game, "_alienShip") == Left(game, "_spaceship"));
-                Assert.True(Top(game, "_alienShip") > -300);
+                game.MoveAside();
+                game.WaitFor(() => Left(game, "_alienShip") < 910 - 50 && Top(game, "_alienShip") > -300 + 50);
                 Assert.True(Top(game, "_alienWeapon1") > -300);
                 Assert.True(Top(game, "_alienWeapon2") > -300);
 
-                Game.Do(() => Sprite(game, "_alienShip").Top = 120);
+                Game.Do(() => Sprite(game, "_alienShip").Location = new Point(Left(game, "_spaceship"), 120));
                 game.Press(Keys.Space);
                 Thread.Sleep(200);
                 game.Press(Keys.Space);
@@ -184,9 +185,10 @@ namespace DarkConquest.Tests
         {
             using (var game = Game.Start())
             {
+                game.MoveAside();
+                Game.Do(() => Sprite(game, "_alienShip").Left = Left(game, "_spaceship"));
                 Drop(game, "_shieldDrop");
-                game.WaitFor(() => game.Get<bool>("_forceField"));
-                Assert.True(game.Visible("_forceFieldPicture"));
+                game.WaitFor(() => game.Get<bool>("_forceField") && game.Visible("_forceFieldPicture"));
                 game.WaitFor(() => game.Text("forceFieldStatus") == "On >> 15");
                 Assert.Equal(2, game.Get<int>("_points"));
                 Assert.Equal("Weapon shield active", game.Text("playerMessage"));
@@ -228,6 +230,7 @@ namespace DarkConquest.Tests
             using (var game = Game.Start())
             {
                 game.HoldAlienWeapons();
+                game.MoveAside();
                 Drop(game, "_rocketDrop");
                 game.WaitFor(() => game.Get<int>("_weaponFiredTotalAmount") == 110);
                 Assert.Equal("10 extra rockets", game.Text("playerMessage"));
@@ -241,6 +244,7 @@ namespace DarkConquest.Tests
             using (var game = Game.Start())
             {
                 game.HoldAlienWeapons();
+                game.MoveAside();
                 Drop(game, "_energyDrop");
                 Thread.Sleep(300);
                 Assert.NotEqual(-1024, Top(game, "_energyDrop"));
