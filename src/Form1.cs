@@ -760,7 +760,7 @@ namespace DarkConquest
 
                 if (_spaceship.Bounds.IntersectsWith(_boss.Bounds))
                 {
-                    GameOver();
+                    Invoke(new MethodInvoker(GameOver));
                     return;
                 }
 
