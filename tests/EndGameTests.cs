@@ -196,6 +196,7 @@ namespace DarkConquest.Tests
                 game.WaitFor(() => game.Get<bool>("_gameOver"));
                 Assert.True(game.Get<int>("_energyLost") < 5);
                 Assert.Equal("*** Game Over ***", game.Text("gameOverHeader"));
+                game.WaitFor(() => game.Visible("gameOverHeader") && game.Visible("newGameHeader"));
             }
         }
     }

@@ -134,7 +134,7 @@ namespace DarkConquest.Tests
         }
 
         [Fact]
-        public async Task EscAsksAndNoResumes()
+        public async Task EscAsksAndNoResumesYesCloses()
         {
             using (var game = Game.Start())
             {
@@ -143,15 +143,8 @@ namespace DarkConquest.Tests
                 Assert.Equal("Terminate mission?", await box);
                 Assert.False(game.Get<bool>("_paused"));
                 Assert.False(game.Form.IsDisposed);
-            }
-        }
 
-        [Fact]
-        public async Task EscAsksAndYesCloses()
-        {
-            using (var game = Game.Start())
-            {
-                var box = Game.Answer("Yes");
+                box = Game.Answer("Yes");
                 game.Press(Keys.Escape);
                 Assert.Equal("Terminate mission?", await box);
                 Assert.True(game.Form.IsDisposed);
