@@ -39,8 +39,6 @@ namespace DarkConquest.Tests
             return game;
         }
 
-        private static PictureBox Sprite(Game game, string name) => game.Get<PictureBox>(name);
-
         [Fact]
         public async Task MilestonesGiveKillBonusesHellModeAndTheEndGame()
         {
@@ -104,12 +102,12 @@ namespace DarkConquest.Tests
                 {
                     Game.Do(() =>
                     {
-                        Sprite(game, "_alienWeapon1").Location = new Point(100, 0);
-                        Sprite(game, "_alienWeapon2").Location = new Point(100, 0);
+                        game.Control<PictureBox>("_alienWeapon1").Location = new Point(100, 0);
+                        game.Control<PictureBox>("_alienWeapon2").Location = new Point(100, 0);
                         game.Run("MoveAlienWeapons");
                     });
-                    Assert.Equal(fall[0], Game.Call(() => Sprite(game, "_alienWeapon1").Top));
-                    Assert.Equal(fall[1], Game.Call(() => Sprite(game, "_alienWeapon2").Top));
+                    Assert.Equal(fall[0], Game.Call(() => game.Control<PictureBox>("_alienWeapon1").Top));
+                    Assert.Equal(fall[1], Game.Call(() => game.Control<PictureBox>("_alienWeapon2").Top));
                     game.Set("_hellMode", true);
                 }
             }
@@ -127,7 +125,7 @@ namespace DarkConquest.Tests
                 game.WaitFor(() => game.Get<System.Windows.Forms.Timer>("bossWeaponTimer").Enabled);
                 Assert.True(game.Visible("bossLifeStatus"));
                 Assert.Equal("0% killed", game.Text("bossLifeStatus"));
-                Assert.InRange(Game.Call(() => Sprite(game, "_boss").Top), 0, 1200);
+                Assert.InRange(Game.Call(() => game.Control<PictureBox>("_boss").Top), 0, 1200);
                 Assert.True(game.Visible("_boss"));
                 Assert.True(game.Visible("_bossWeapon"));
                 game.WaitFor(() => game.Get<int>("_energyLost") == 0);
@@ -144,11 +142,11 @@ namespace DarkConquest.Tests
             {
                 // Held from chasing the ship, so that the knock-up can be measured.
                 game.Set("_paused", true);
-                var top = Game.Call(() => Sprite(game, "_boss").Top);
+                var top = Game.Call(() => game.Control<PictureBox>("_boss").Top);
                 await (Task) game.Run("BossHit");
                 Assert.Equal("1% killed", game.Text("bossLifeStatus"));
                 Assert.Equal(1, game.Get<int>("_points"));
-                Assert.Equal(top - 200, Game.Call(() => Sprite(game, "_boss").Top));
+                Assert.Equal(top - 200, Game.Call(() => game.Control<PictureBox>("_boss").Top));
 
                 game.Set("_bossDamage", 99);
                 await (Task) game.Run("BossHit");
@@ -166,16 +164,16 @@ namespace DarkConquest.Tests
             {
                 game.Set("_paused", true);
                 Game.Do(() => game.Get<System.Windows.Forms.Timer>("bossWeaponTimer").Stop());
-                Game.Do(() => Sprite(game, "_bossWeapon").Top = 900);
+                Game.Do(() => game.Control<PictureBox>("_bossWeapon").Top = 900);
                 await (Task) game.Run("BossWeaponHit");
-                Assert.Equal(Game.Call(() => Sprite(game, "_boss").Bottom), Game.Call(() => Sprite(game, "_bossWeapon").Top));
+                Assert.Equal(Game.Call(() => game.Control<PictureBox>("_boss").Bottom), Game.Call(() => game.Control<PictureBox>("_bossWeapon").Top));
                 Game.Do(() => game.Get<System.Windows.Forms.Timer>("bossWeaponTimer").Start());
 
                 game.Set("_energyLost", 4);
                 Game.Do(() =>
                 {
-                    var ship = Sprite(game, "_spaceship");
-                    Sprite(game, "_bossWeapon").Location = new Point(ship.Left + 20, ship.Top - 30);
+                    var ship = game.Control<PictureBox>("_spaceship");
+                    game.Control<PictureBox>("_bossWeapon").Location = new Point(ship.Left + 20, ship.Top - 30);
                 });
                 game.WaitFor(() => game.Get<bool>("_gameOver"));
                 Assert.Equal(5, game.Get<int>("_energyLost"));
@@ -190,8 +188,8 @@ namespace DarkConquest.Tests
             {
                 Game.Do(() =>
                 {
-                    var ship = Sprite(game, "_spaceship");
-                    Sprite(game, "_boss").Location = new Point(ship.Left, ship.Top - 80);
+                    var ship = game.Control<PictureBox>("_spaceship");
+                    game.Control<PictureBox>("_boss").Location = new Point(ship.Left, ship.Top - 80);
                 });
                 game.WaitFor(() => game.Get<bool>("_gameOver"));
                 Assert.True(game.Get<int>("_energyLost") < 5);

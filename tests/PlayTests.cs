@@ -9,17 +9,15 @@ namespace DarkConquest.Tests
     /// <summary>Steering, firing, the alien ship, energy and the drops, in play.</summary>
     public class PlayTests
     {
-        private static PictureBox Sprite(Game game, string name) => game.Get<PictureBox>(name);
+        private static int Top(Game game, string name) => Game.Call(() => game.Control<PictureBox>(name).Top);
 
-        private static int Top(Game game, string name) => Game.Call(() => Sprite(game, name).Top);
-
-        private static int Left(Game game, string name) => Game.Call(() => Sprite(game, name).Left);
+        private static int Left(Game game, string name) => Game.Call(() => game.Control<PictureBox>(name).Left);
 
         /// <summary>Puts a drop on the ship, where the drop's own loop finds it on its next pass.</summary>
         private static void Drop(Game game, string name) => Game.Do(() =>
         {
-            var ship = Sprite(game, "_spaceship");
-            Sprite(game, name).Location = ship.Location;
+            var ship = game.Control<PictureBox>("_spaceship");
+            game.Control<PictureBox>(name).Location = ship.Location;
         });
 
         [Fact]
@@ -118,7 +116,7 @@ namespace DarkConquest.Tests
                 Assert.True(Top(game, "_alienWeapon1") > -300);
                 Assert.True(Top(game, "_alienWeapon2") > -300);
 
-                Game.Do(() => Sprite(game, "_alienShip").Location = new Point(Left(game, "_spaceship"), 120));
+                Game.Do(() => game.Control<PictureBox>("_alienShip").Location = new Point(Left(game, "_spaceship"), 120));
                 game.Press(Keys.Space);
                 Thread.Sleep(200);
                 game.Press(Keys.Space);
@@ -186,7 +184,7 @@ namespace DarkConquest.Tests
             using (var game = Game.Start())
             {
                 game.MoveAside();
-                Game.Do(() => Sprite(game, "_alienShip").Left = Left(game, "_spaceship"));
+                Game.Do(() => game.Control<PictureBox>("_alienShip").Left = Left(game, "_spaceship"));
                 Drop(game, "_shieldDrop");
                 game.WaitFor(() => game.Get<bool>("_forceField") && game.Visible("_forceFieldPicture"));
                 game.WaitFor(() => game.Text("forceFieldStatus") == "On >> 15");
@@ -194,7 +192,7 @@ namespace DarkConquest.Tests
                 Assert.Equal("Weapon shield active", game.Text("playerMessage"));
 
                 var red = game.Get<PictureBox>("pictureShieldRed").Image;
-                game.WaitFor(() => Sprite(game, "_forceFieldPicture").Image == red, 5);
+                game.WaitFor(() => game.Control<PictureBox>("_forceFieldPicture").Image == red, 5);
                 Assert.Equal(0, game.Get<int>("_energyLost"));
                 game.WaitFor(() => game.Text("forceFieldStatus") == "On >> 13");
             }
