@@ -1320,6 +1320,7 @@ namespace DarkConquest
                 if (_gameOver)
                 {
                     CloseApplication();
+                    return;
                 }
 
                 // The game is frozen before the dialog opens, so nothing moves behind it.

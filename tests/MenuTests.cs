@@ -179,6 +179,8 @@ namespace DarkConquest.Tests
                 game.Press(Keys.Escape);
                 Assert.True(game.Form.IsDisposed);
                 Assert.Null(await box);
+                // Nothing runs on the closed form, or its box would take the quit message.
+                Assert.False(game.Get<bool>("_paused"));
             }
         }
 
