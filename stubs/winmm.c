@@ -8,8 +8,15 @@
  * paused, and the pending ones are handed back on reset. Opened with a window callback, nothing is
  * handed back.
  *
+ * The play loop hands each buffer back from a short-lived thread of its own, which it joins: Mono
+ * waits at exit for every thread that has called into it, and Windows never waits for winmm's.
+ * Once Mono is shutting down nothing is handed back, since NAudio's finalizer then resets the
+ * device on the finalizer thread, where a call into the game aborts the runtime.
+ *
  * Build: gcc -shared -fPIC -pthread -o libwinmm.so winmm.c
  */
+#define _GNU_SOURCE
+#include <dlfcn.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdlib.h>
@@ -58,16 +65,29 @@ typedef struct {
     WaveCallback callback;
     uintptr_t instance;
     int32_t bytes_per_sec;
-    WAVEHDR *head, *tail;
+    WAVEHDR *head, *tail, *done;
     unsigned generation;
     int paused, closing;
 } Device;
 
+static int runtime_shutting_down(void)
+{
+    int (*shutting_down)(void) = (int (*)(void)) dlsym(RTLD_DEFAULT, "mono_runtime_is_shutting_down");
+    return shutting_down && shutting_down();
+}
+
 static void hand_back(Device *d, WAVEHDR *h)
 {
     h->flags = (h->flags & ~WHDR_INQUEUE) | WHDR_DONE;
-    if (d->callback)
+    if (d->callback && !runtime_shutting_down())
         d->callback(d, WOM_DONE, d->instance, h, 0);
+}
+
+static void *hand_back_done(void *arg)
+{
+    Device *d = arg;
+    hand_back(d, d->done);
+    return NULL;
 }
 
 static void *play(void *arg)
@@ -95,8 +115,11 @@ static void *play(void *arg)
         d->head = h->next;
         if (!d->head)
             d->tail = NULL;
+        d->done = h;
         pthread_mutex_unlock(&d->lock);
-        hand_back(d, h);
+        pthread_t hander;
+        if (pthread_create(&hander, NULL, hand_back_done, d) == 0)
+            pthread_join(hander, NULL);
         pthread_mutex_lock(&d->lock);
     }
     pthread_mutex_unlock(&d->lock);

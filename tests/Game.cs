@@ -17,6 +17,7 @@ namespace DarkConquest.Tests
     /// Drives a Form1 made as Program makes it, on one STA thread that runs the message loop for
     /// the whole run: Form1's mutex is static and owned by the thread that first makes a Form1.
     /// Keys go through the form's own KeyDown and KeyUp events; private state is read by reflection.
+    /// The tests run in the test host's own domain, as the game runs in Mono's (xunit.runner.json).
     /// </summary>
     internal sealed class Game : IDisposable
     {
@@ -33,7 +34,7 @@ namespace DarkConquest.Tests
 
         private static string FindRoot()
         {
-            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            var dir = Path.GetDirectoryName(typeof(Game).Assembly.Location);
             while (!File.Exists(Path.Combine(dir, "Media", "Font.ttf")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
