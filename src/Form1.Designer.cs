@@ -358,6 +358,7 @@ namespace DarkConquest
             // 
             // lifeStatusIndicator
             // 
+            lifeStatusIndicator.AutoSize = true;
             lifeStatusIndicator.BackColor = System.Drawing.Color.Black;
             lifeStatusIndicator.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             lifeStatusIndicator.Font = new System.Drawing.Font("Microsoft Sans Serif", 48F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte) 0);

@@ -158,6 +158,9 @@ namespace DarkConquest.Tests
                 game.WaitFor(() => game.Get<int>("_energyLost") == 1);
                 Assert.Equal("▪▪▪▪▫", game.Text("lifeStatusIndicator"));
                 Assert.Equal(Color.DeepSkyBlue, Game.Call(() => game.Control<Label>("lifeStatusIndicator").ForeColor));
+                // Mono draws no line of text that does not fit in the label.
+                var indicator = game.Control<Label>("lifeStatusIndicator");
+                Assert.True(Game.Call(() => indicator.PreferredSize.Width <= indicator.Width && indicator.PreferredSize.Height <= indicator.Height));
             }
         }
 
