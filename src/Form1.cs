@@ -1509,6 +1509,7 @@ namespace DarkConquest
             _energyDrop.Visible = true;
             _shieldDrop.Visible = true;
             _rocketDrop.Visible = true;
+            _planet.Visible = true;
             _bossWeapon.Top = HiddenTop;
             _hellMode = false;
             _weaponFired = 0;

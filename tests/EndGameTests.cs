@@ -195,6 +195,10 @@ namespace DarkConquest.Tests
                 Assert.True(game.Get<int>("_energyLost") < 5);
                 Assert.Equal("*** Game Over ***", game.Text("gameOverHeader"));
                 game.WaitFor(() => game.Visible("gameOverHeader") && game.Visible("newGameHeader"));
+
+                // The flash hid the planet; a rematch shows it again.
+                game.Press(Keys.R);
+                Assert.True(game.Visible("_planet"));
             }
         }
     }
