@@ -3,10 +3,11 @@
  * under Mono, where there is no winmm. It plays nothing: it only keeps the time that the written
  * buffers would take to play. Mono finds it as libwinmm.so through LD_LIBRARY_PATH.
  *
- * Opened with a function callback, each written buffer is handed back as done (done flag,
- * WOM_DONE) once the time its bytes take at the opened format has passed; buffers are held while
- * paused, and the pending ones are handed back on reset. Opened with a window callback, nothing is
- * handed back.
+ * Each written buffer is handed back as done (done flag, WOM_DONE) once the time its bytes take at
+ * the opened format has passed; buffers are held while paused, and the pending ones are handed back
+ * on reset. WOM_DONE goes to the function callback, or, for a window callback (as WaveOut has when
+ * made on the UI thread), is posted to that window as winmm does, through Mono's own message queue,
+ * since the window is a Mono WinForms handle.
  *
  * The play loop hands each buffer back from a short-lived thread of its own, which it joins: Mono
  * waits at exit for every thread that has called into it, and Windows never waits for winmm's.
@@ -30,6 +31,7 @@
 #define WHDR_INQUEUE 0x10
 #define WOM_DONE 0x3BD
 #define CALLBACK_TYPEMASK 0x70000
+#define CALLBACK_WINDOW 0x10000
 #define CALLBACK_FUNCTION 0x30000
 
 #pragma pack(push, 2)
@@ -63,6 +65,7 @@ typedef struct {
     pthread_cond_t changed;
     pthread_t worker;
     WaveCallback callback;
+    void *window;
     uintptr_t instance;
     int32_t bytes_per_sec;
     WAVEHDR *head, *tail, *done;
@@ -76,11 +79,42 @@ static int runtime_shutting_down(void)
     return shutting_down && shutting_down();
 }
 
+#define MONO(ret, name, ...) \
+    ret (*name)(__VA_ARGS__) = (ret (*)(__VA_ARGS__)) dlsym(RTLD_DEFAULT, "mono_" #name)
+
+/* Posts WOM_DONE to the window as XplatUI.PostMessage(window, message, device, header). */
+static void post_to_window(Device *d, WAVEHDR *h)
+{
+    MONO(void *, get_root_domain, void);
+    MONO(void *, thread_attach, void *);
+    MONO(void *, image_loaded, const char *);
+    MONO(void *, class_from_name, void *, const char *, const char *);
+    MONO(void *, class_get_method_from_name, void *, const char *, int);
+    MONO(void *, runtime_invoke, void *, void *, void **, void **);
+    if (!get_root_domain || !thread_attach || !image_loaded || !class_from_name
+        || !class_get_method_from_name || !runtime_invoke)
+        return;
+    thread_attach(get_root_domain());
+    void *image = image_loaded("System.Windows.Forms");
+    void *xplat = image ? class_from_name(image, "System.Windows.Forms", "XplatUI") : NULL;
+    void *post = xplat ? class_get_method_from_name(xplat, "PostMessage", 4) : NULL;
+    if (!post)
+        return;
+    int32_t message = WOM_DONE;
+    void *device = d, *header = h, *exception = NULL;
+    void *args[] = { &d->window, &message, &device, &header };
+    runtime_invoke(post, NULL, args, &exception);
+}
+
 static void hand_back(Device *d, WAVEHDR *h)
 {
     h->flags = (h->flags & ~WHDR_INQUEUE) | WHDR_DONE;
-    if (d->callback && !runtime_shutting_down())
+    if (runtime_shutting_down())
+        return;
+    if (d->callback)
         d->callback(d, WOM_DONE, d->instance, h, 0);
+    else if (d->window)
+        post_to_window(d, h);
 }
 
 static void *hand_back_done(void *arg)
@@ -140,6 +174,8 @@ uint32_t waveOutOpen(void **device, uintptr_t device_id, const WAVEFORMATEX *for
     pthread_cond_init(&d->changed, NULL);
     if ((flags & CALLBACK_TYPEMASK) == CALLBACK_FUNCTION)
         d->callback = (WaveCallback) callback;
+    else if ((flags & CALLBACK_TYPEMASK) == CALLBACK_WINDOW)
+        d->window = callback;
     d->instance = instance;
     d->bytes_per_sec = format->avg_bytes_per_sec > 0 ? format->avg_bytes_per_sec : 1;
     if (pthread_create(&d->worker, NULL, play, d) != 0) {

@@ -111,14 +111,6 @@ namespace DarkConquest.Tests
                 Assert.False(game.Get<bool>("_theme1"));
                 Assert.NotSame(device, Game.Static<WaveOut>("_waveOutDevice"));
                 Assert.Equal(PlaybackState.Playing, Game.Static<WaveOut>("_waveOutDevice").PlaybackState);
-
-                // Made on the UI thread, that device takes a window callback, which the stand-in
-                // never answers; the next tests get one made as at the start again.
-                game.Run("StopThemeMusic");
-                Game.Do(() => typeof(Form1).GetField("_waveOutDevice", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                    .SetValue(null, Task.Run(() => new WaveOut()).Result));
-                game.Set("_theme1", true);
-                game.Run("ThemeMusic");
             }
         }
 
