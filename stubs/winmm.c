@@ -73,14 +73,15 @@ typedef struct {
     int paused, closing;
 } Device;
 
-static int runtime_shutting_down(void)
-{
-    int (*shutting_down)(void) = (int (*)(void)) dlsym(RTLD_DEFAULT, "mono_runtime_is_shutting_down");
-    return shutting_down && shutting_down();
-}
-
+/* Declares name as Mono's embedding function mono_<name>, looked up in the running process. */
 #define MONO(ret, name, ...) \
     ret (*name)(__VA_ARGS__) = (ret (*)(__VA_ARGS__)) dlsym(RTLD_DEFAULT, "mono_" #name)
+
+static int runtime_shutting_down(void)
+{
+    MONO(int, runtime_is_shutting_down, void);
+    return runtime_is_shutting_down && runtime_is_shutting_down();
+}
 
 /* Posts WOM_DONE to the window as XplatUI.PostMessage(window, message, device, header). */
 static void post_to_window(Device *d, WAVEHDR *h)
