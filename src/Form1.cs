@@ -1866,9 +1866,7 @@ namespace DarkConquest
             _gameOver = true;
             _isEndingGame = true;
             _alienTimer.Stop();
-            _alienTimer.Close();
             _gameTimer.Stop();
-            _gameTimer.Close();
             _gameTimer.Enabled = false;
             alienWeaponTimer.Enabled = false;
 
