@@ -1681,6 +1681,7 @@ namespace DarkConquest
                 {
                     Invoke(new MethodInvoker(fire.Dispose));
                     await BossHit();
+                    return;
                 }
 
                 if (fire.Bounds.IntersectsWith(_bossWeapon.Bounds))

@@ -140,14 +140,21 @@ namespace DarkConquest.Tests
         {
             using (var game = StartEndGame())
             {
-                // Held from chasing the ship, so that the knock-up can be measured.
+                // Held from chasing the ship and firing, so that one rocket's hit can be measured.
                 game.Set("_paused", true);
-                var top = Game.Call(() => game.Control<PictureBox>("_boss").Top);
-                await (Task) game.Run("BossHit");
+                Game.Do(() =>
+                {
+                    game.Get<System.Windows.Forms.Timer>("bossWeaponTimer").Stop();
+                    game.Control<PictureBox>("_bossWeapon").Top = -512;
+                    var ship = game.Control<PictureBox>("_spaceship");
+                    game.Control<PictureBox>("_boss").Location = new Point(ship.Left, ship.Top - 500);
+                });
+                await (Task) game.Run("FireRocket");
                 Assert.Equal("1% killed", game.Text("bossLifeStatus"));
                 Assert.Equal(1, game.Get<int>("_points"));
-                Assert.Equal(top - 200, Game.Call(() => game.Control<PictureBox>("_boss").Top));
+                Assert.Equal(970 - 500 - 200, Game.Call(() => game.Control<PictureBox>("_boss").Top));
 
+                Game.Do(() => game.Get<System.Windows.Forms.Timer>("bossWeaponTimer").Start());
                 game.Set("_bossDamage", 99);
                 await (Task) game.Run("BossHit");
                 Assert.Equal(102, game.Get<int>("_points"));
