@@ -1568,7 +1568,8 @@ namespace DarkConquest
         /// Toggles between paused and running, and does nothing during the countdown or the end
         /// game. The drop loops and the shield countdown exit when _paused is set, so resuming must
         /// start them again. The shield then resumes from _shieldRemaining rather than from a full
-        /// ShieldDuration.
+        /// ShieldDuration, and its drop loop, which returns at once while the shield is held, follows
+        /// the countdown.
         /// </summary>
         private void PauseGame()
         {
@@ -1601,7 +1602,7 @@ namespace DarkConquest
                 pauseGame.Visible = false;
                 _aboutVisible = false;
                 if (_forceField)
-                    Task.Run(ShieldCountdown); // Force field timer counter continue
+                    Task.Run(() => { ShieldCountdown(); MoveShieldDrop(); }); // Force field timer counter continue, then the drop falls again
                 Task.Run(StartDrops);
                 _watch.Start();
             }

@@ -220,8 +220,9 @@ namespace DarkConquest.Tests
                 game.WaitFor(() => game.Text("forceFieldStatus") == "Off");
                 Assert.False(game.Get<bool>("_forceField"));
                 Assert.False(game.Visible("_forceFieldPicture"));
-                Assert.Equal(-4096, Top(game, "_shieldDrop"));
+                Assert.InRange(Top(game, "_shieldDrop"), -4096, -4000);
                 Assert.True(game.Visible("_shieldDrop"));
+                game.WaitFor(() => Top(game, "_shieldDrop") > -4096);
             }
         }
 
