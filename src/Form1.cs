@@ -86,6 +86,7 @@ namespace DarkConquest
         private PictureBox _shieldDrop;
         private PictureBox _forceFieldPicture;
         private int _shieldRemaining;
+        private int _pauseCount;
         private bool _theme1 = true;
 
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer {Interval = 1};
@@ -779,9 +780,10 @@ namespace DarkConquest
                 return;
             }
 
+            var pauseCount = _pauseCount;
             while (true)
             {
-                if (_paused || _gameOver || _endGame)
+                if (_paused || _gameOver || _endGame || pauseCount != _pauseCount)
                 {
                     return;
                 }
@@ -844,9 +846,10 @@ namespace DarkConquest
                 start = ShieldDuration;
             }
 
+            var pauseCount = _pauseCount;
             for (var i = start; i >= 0; i--)
             {
-                if (_gameOver || _paused)
+                if (_gameOver || _paused || pauseCount != _pauseCount)
                 {
                     return;
                 }
@@ -935,6 +938,7 @@ namespace DarkConquest
 
         private void MoveRocketDrop()
         {
+            var pauseCount = _pauseCount;
             while (true)
             {
                 // A new speed (0 to 9 px per pass) and column are drawn whenever the drop sits at
@@ -948,7 +952,7 @@ namespace DarkConquest
                     }));
                 }
 
-                if (_paused || _gameOver || _endGame)
+                if (_paused || _gameOver || _endGame || pauseCount != _pauseCount)
                 {
                     return;
                 }
@@ -1216,6 +1220,7 @@ namespace DarkConquest
 
         private void MoveEnergyDrop()
         {
+            var pauseCount = _pauseCount;
             while (true)
             {
                 if (_energyDrop.Top == EnergyDropStart)
@@ -1223,7 +1228,7 @@ namespace DarkConquest
                     Invoke(new MethodInvoker(() => _energyDrop.Left = _rnd.Next(300, Width - 200)));
                 }
 
-                if (_paused || _gameOver || _endGame)
+                if (_paused || _gameOver || _endGame || pauseCount != _pauseCount)
                 {
                     return;
                 }
@@ -1586,6 +1591,7 @@ namespace DarkConquest
                 _spaceship.Enabled = false; // Disable controls
                 _watch.Stop(); // Stop timer
                 _paused = true;
+                _pauseCount++; // Loops that sleep through a quick pause and resume still exit
                 if (!_isStartScreen)
                 {
                     pauseGame.Visible = true;
@@ -1609,7 +1615,8 @@ namespace DarkConquest
         }
 
         /// <summary>
-        /// Each loop exits on pause, game over or end game, so this runs once per resume.
+        /// Each loop exits on pause, game over or end game, so this runs once per resume. A loop
+        /// that sleeps through a pause and the resume after it exits too, on the changed _pauseCount.
         /// </summary>
         private void StartDrops()
         {
@@ -2131,9 +2138,10 @@ namespace DarkConquest
                 return;
             }
 
+            var pauseCount = _pauseCount;
             for (var i = 0; i < _planet.Top + limit; i++)
             {
-                if (_paused || _gameOver || _endGame || _planet.Top > Height)
+                if (_paused || _gameOver || _endGame || _planet.Top > Height || pauseCount != _pauseCount)
                 {
                     return;
                 }

@@ -81,6 +81,12 @@ namespace DarkConquest.Tests
                 Assert.False(game.Visible("pauseGame"));
                 game.WaitFor(() => Game.Call(() => game.Get<PictureBox>("_planet").Top) > planet);
                 game.WaitFor(() => game.Text("timeElapsedCounter") != chrono);
+
+                // A pause and resume at once leaves one planet loop, not two.
+                game.Press(Keys.P, 2);
+                planet = Game.Call(() => game.Get<PictureBox>("_planet").Top);
+                Thread.Sleep(1000);
+                Assert.InRange(Game.Call(() => game.Get<PictureBox>("_planet").Top) - planet, 5, 11);
             }
         }
 
