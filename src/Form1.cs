@@ -2251,13 +2251,16 @@ namespace DarkConquest
         }
 
         /// <summary>
-        /// The close request is always cancelled, and only CloseApplication exits. The game is
-        /// paused before the dialog; on No, the second PauseGame toggles it back.
+        /// The close request is always cancelled, and only CloseApplication exits. A running game is
+        /// paused before the dialog; on No, the second PauseGame toggles it back. A game that is
+        /// already paused or over is left as it is.
         /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             e.Cancel = true;
-            PauseGame();
+            var running = !_paused && !_gameOver;
+            if (running)
+                PauseGame();
             _timer.Stop();
             Cursor.Show();
 
@@ -2270,7 +2273,8 @@ namespace DarkConquest
             }
 
             Cursor.Hide();
-            PauseGame();
+            if (running)
+                PauseGame();
         }
 
         private void Form1_Load(object sender, EventArgs e)
