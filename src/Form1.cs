@@ -348,7 +348,7 @@ namespace DarkConquest
             _musicTimer.Enabled = true;
             _musicTimer.Elapsed += delegate
             {
-                TryPlayMusic();
+                Invoke(new MethodInvoker(TryPlayMusic));
             };
 
             CreateAlienWeapon1();
@@ -519,8 +519,8 @@ namespace DarkConquest
         }
 
         /// <summary>
-        /// Called every second by _musicTimer. A track that has stopped is started again, which
-        /// makes the music loop.
+        /// Called every second by _musicTimer, on the UI thread as the A key that replaces the
+        /// device is. A track that has stopped is started again, which makes the music loop.
         /// </summary>
         private void TryPlayMusic()
         {
