@@ -25,6 +25,7 @@ namespace DarkConquest
 
         private static bool _sound = true;
         private static WaveOut _waveOutDevice = new WaveOut();
+        private static WaveFileReader _audioFileReader;
         private static readonly Random _rnd = new Random();
 
         private const string Email = "pilot@game.example";
@@ -468,6 +469,9 @@ namespace DarkConquest
             if (!_sound)
                 return;
 
+            // The device has stopped or been replaced, so the last track's reader is done with.
+            _audioFileReader?.Dispose();
+
             if (_theme1)
             {
                 if (_waveOutDevice == null)
@@ -475,9 +479,9 @@ namespace DarkConquest
                     _waveOutDevice = new WaveOut();
                 }
 
-                var audioFileReader = new WaveFileReader(Resources.Theme1);
+                _audioFileReader = new WaveFileReader(Resources.Theme1);
 
-                _waveOutDevice.Init(audioFileReader);
+                _waveOutDevice.Init(_audioFileReader);
             }
             else
             {
@@ -486,9 +490,9 @@ namespace DarkConquest
                     _waveOutDevice = new WaveOut();
                 }
 
-                var audioFileReader = new WaveFileReader(Resources.Theme2);
+                _audioFileReader = new WaveFileReader(Resources.Theme2);
 
-                _waveOutDevice.Init(audioFileReader);
+                _waveOutDevice.Init(_audioFileReader);
             }
 
             _waveOutDevice.Play();
