@@ -1047,7 +1047,7 @@ namespace DarkConquest
                 playerMessage.Left = Width / 2 - playerMessage.Width / 2;
             }));
 
-            UpdateAmmunitionColor();
+            Invoke(new MethodInvoker(UpdateAmmunitionColor));
 
             Thread.Sleep(3000);
 
