@@ -1612,7 +1612,7 @@ namespace DarkConquest
                 pauseGame.Visible = false;
                 _aboutVisible = false;
                 if (_forceField)
-                    Task.Run(() => { ShieldCountdown(); MoveShieldDrop(); }); // Force field timer counter continue, then the drop falls again
+                    Task.Run(() => { ShieldCountdown(); MoveShieldDrop(); }); // Force field timer counter continue
                 Task.Run(StartDrops);
                 _watch.Start();
             }
