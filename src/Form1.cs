@@ -205,56 +205,51 @@ namespace DarkConquest
             playerMessage.Visible = false;
 
             // Boss shown at the start countdown
-            var tempPictureBossIntro = new PictureBox();
-            tempPictureBossIntro.Image = pictureBoss.Image;
-            tempPictureBossIntro.Width = BaseSize;
-            tempPictureBossIntro.Height = 74;
-            tempPictureBossIntro.Left = Width / 2 - 55;
-            tempPictureBossIntro.Top = DangerZoneTop;
-            _bossIntro = tempPictureBossIntro;
+            _bossIntro = new PictureBox();
+            _bossIntro.Image = pictureBoss.Image;
+            _bossIntro.Width = BaseSize;
+            _bossIntro.Height = 74;
+            _bossIntro.Left = Width / 2 - 55;
+            _bossIntro.Top = DangerZoneTop;
             Controls.Add(_bossIntro);
             _bossIntro.BringToFront();
 
-            var tempPicturePlanet = new PictureBox();
-            tempPicturePlanet.Image = picturePlanet.Image;
-            tempPicturePlanet.Width = 199;
-            tempPicturePlanet.Height = 191;
-            tempPicturePlanet.Left = BaseSize;
-            tempPicturePlanet.Top = HiddenTop;
-            _planet = tempPicturePlanet;
+            _planet = new PictureBox();
+            _planet.Image = picturePlanet.Image;
+            _planet.Width = 199;
+            _planet.Height = 191;
+            _planet.Left = BaseSize;
+            _planet.Top = HiddenTop;
             Controls.Add(_planet);
             _planet.BringToFront();
 
             // Player spaceship
-            var tempPictureSpaceship = new PictureBox();
-            tempPictureSpaceship.Image = pictureSpaceship.Image;
-            tempPictureSpaceship.Width = BaseSize;
-            tempPictureSpaceship.Height = 83;
-            tempPictureSpaceship.Left = Width / 2 - pictureSpaceship.Image.Width / 2;
-            tempPictureSpaceship.Top = Height - 230;
-            tempPictureSpaceship.Name = "spaceship";
-            _spaceship = tempPictureSpaceship;
+            _spaceship = new PictureBox();
+            _spaceship.Image = pictureSpaceship.Image;
+            _spaceship.Width = BaseSize;
+            _spaceship.Height = 83;
+            _spaceship.Left = Width / 2 - pictureSpaceship.Image.Width / 2;
+            _spaceship.Top = Height - 230;
+            _spaceship.Name = "spaceship";
             Controls.Add(_spaceship);
             _spaceship.BringToFront();
 
-            var tempPictureForceField = new PictureBox();
-            tempPictureForceField.Image = pictureShieldBlue.Image;
-            tempPictureForceField.Width = 190;
-            tempPictureForceField.Height = 190;
-            tempPictureForceField.Left = -200;
-            tempPictureForceField.Top = -200;
-            tempPictureForceField.Visible = false;
-            _forceFieldPicture = tempPictureForceField;
+            _forceFieldPicture = new PictureBox();
+            _forceFieldPicture.Image = pictureShieldBlue.Image;
+            _forceFieldPicture.Width = 190;
+            _forceFieldPicture.Height = 190;
+            _forceFieldPicture.Left = -200;
+            _forceFieldPicture.Top = -200;
+            _forceFieldPicture.Visible = false;
             Controls.Add(_forceFieldPicture);
             _forceFieldPicture.BringToFront();
 
-            var tempPictureBossWeaponHit = new PictureBox();
-            tempPictureBossWeaponHit.Image = pictureBossWeaponHit.Image;
-            tempPictureBossWeaponHit.Width = 50;
-            tempPictureBossWeaponHit.Height = 38;
-            tempPictureBossWeaponHit.Left = _spaceship.Left + _spaceship.Width / 2;
-            tempPictureBossWeaponHit.Top = HiddenTop;
-            _bossWeaponHit = tempPictureBossWeaponHit;
+            _bossWeaponHit = new PictureBox();
+            _bossWeaponHit.Image = pictureBossWeaponHit.Image;
+            _bossWeaponHit.Width = 50;
+            _bossWeaponHit.Height = 38;
+            _bossWeaponHit.Left = _spaceship.Left + _spaceship.Width / 2;
+            _bossWeaponHit.Top = HiddenTop;
             Controls.Add(_bossWeaponHit);
             _bossWeaponHit.BringToFront();
 
@@ -263,14 +258,13 @@ namespace DarkConquest
             _gameTimer.Enabled = true;
             _gameTimer.Elapsed += GameTimerElapsed;
 
-            var tempPictureAlienShip = new PictureBox();
-            tempPictureAlienShip.Image = pictureAlienShip.Image;
-            tempPictureAlienShip.Top = -300;
-            tempPictureAlienShip.Left = Width / 2 - pictureAlienShip.Image.Width / 2;
-            tempPictureAlienShip.Width = BaseSize;
-            tempPictureAlienShip.Height = 107;
-            tempPictureAlienShip.Visible = true;
-            _alienShip = tempPictureAlienShip;
+            _alienShip = new PictureBox();
+            _alienShip.Image = pictureAlienShip.Image;
+            _alienShip.Top = -300;
+            _alienShip.Left = Width / 2 - pictureAlienShip.Image.Width / 2;
+            _alienShip.Width = BaseSize;
+            _alienShip.Height = 107;
+            _alienShip.Visible = true;
             Controls.Add(_alienShip);
             _alienShip.BringToFront();
 
@@ -283,56 +277,51 @@ namespace DarkConquest
                 MoveAlienShip();
             };
 
-            var tempPictureRocketDrop = new PictureBox();
-            tempPictureRocketDrop.Image = pictureWeapon.Image;
-            tempPictureRocketDrop.Top = RocketDropStart;
-            tempPictureRocketDrop.Left = _rnd.Next(300, Width - 200);
-            tempPictureRocketDrop.Width = 71;
-            tempPictureRocketDrop.Height = BaseSize;
-            tempPictureRocketDrop.Visible = true;
-            _rocketDrop = tempPictureRocketDrop;
+            _rocketDrop = new PictureBox();
+            _rocketDrop.Image = pictureWeapon.Image;
+            _rocketDrop.Top = RocketDropStart;
+            _rocketDrop.Left = _rnd.Next(300, Width - 200);
+            _rocketDrop.Width = 71;
+            _rocketDrop.Height = BaseSize;
+            _rocketDrop.Visible = true;
             Controls.Add(_rocketDrop);
             _rocketDrop.BringToFront();
 
-            var tempPictureShieldDrop = new PictureBox();
-            tempPictureShieldDrop.Image = pictureShield.Image;
-            tempPictureShieldDrop.Width = BaseSize;
-            tempPictureShieldDrop.Height = 80;
-            tempPictureShieldDrop.Left = Width / 2 - _rnd.Next(200, Width - 200);
-            tempPictureShieldDrop.Top = ShieldDropStart;
-            _shieldDrop = tempPictureShieldDrop;
+            _shieldDrop = new PictureBox();
+            _shieldDrop.Image = pictureShield.Image;
+            _shieldDrop.Width = BaseSize;
+            _shieldDrop.Height = 80;
+            _shieldDrop.Left = Width / 2 - _rnd.Next(200, Width - 200);
+            _shieldDrop.Top = ShieldDropStart;
             Controls.Add(_shieldDrop);
             _shieldDrop.BringToFront();
 
-            var tempPictureEnergyDrop = new PictureBox();
-            tempPictureEnergyDrop.Image = pictureExtraEnergy.Image;
-            tempPictureEnergyDrop.Width = 56;
-            tempPictureEnergyDrop.Height = 58;
-            tempPictureEnergyDrop.Top = EnergyDropStart;
-            tempPictureEnergyDrop.Visible = true;
-            _energyDrop = tempPictureEnergyDrop;
+            _energyDrop = new PictureBox();
+            _energyDrop.Image = pictureExtraEnergy.Image;
+            _energyDrop.Width = 56;
+            _energyDrop.Height = 58;
+            _energyDrop.Top = EnergyDropStart;
+            _energyDrop.Visible = true;
             Controls.Add(_energyDrop);
             _energyDrop.BringToFront();
 
-            var tempPictureBoss = new PictureBox();
-            tempPictureBoss.Name = "boss";
-            tempPictureBoss.Image = pictureBoss.Image;
-            tempPictureBoss.Width = BaseSize;
-            tempPictureBoss.Height = 74;
-            tempPictureBoss.Left = _spaceship.Left;
-            tempPictureBoss.Top = HiddenTop;
-            tempPictureBoss.Visible = true;
-            _boss = tempPictureBoss;
+            _boss = new PictureBox();
+            _boss.Name = "boss";
+            _boss.Image = pictureBoss.Image;
+            _boss.Width = BaseSize;
+            _boss.Height = 74;
+            _boss.Left = _spaceship.Left;
+            _boss.Top = HiddenTop;
+            _boss.Visible = true;
             Controls.Add(_boss);
             _boss.BringToFront();
 
-            var tempPictureBossWeapon = new PictureBox();
-            tempPictureBossWeapon.Image = pictureBossWeapon.Image;
-            tempPictureBossWeapon.Width = 50;
-            tempPictureBossWeapon.Height = 38;
-            tempPictureBossWeapon.Left = _boss.Left + _boss.Width / 2;
-            tempPictureBossWeapon.Top = HiddenTop;
-            _bossWeapon = tempPictureBossWeapon;
+            _bossWeapon = new PictureBox();
+            _bossWeapon.Image = pictureBossWeapon.Image;
+            _bossWeapon.Width = 50;
+            _bossWeapon.Height = 38;
+            _bossWeapon.Left = _boss.Left + _boss.Width / 2;
+            _bossWeapon.Top = HiddenTop;
             Controls.Add(_bossWeapon);
             _bossWeapon.BringToFront();
 
@@ -1458,26 +1447,24 @@ namespace DarkConquest
         /// </summary>
         private void CreateAlienWeapon1()
         {
-            var tempPictureAlienWeapon = new PictureBox();
-            tempPictureAlienWeapon.Image = pictureAlienWeapon.Image;
-            tempPictureAlienWeapon.Width = 40;
-            tempPictureAlienWeapon.Height = 94;
-            tempPictureAlienWeapon.Left = _alienShip.Left + 30;
-            tempPictureAlienWeapon.Top = _alienShip.Top + _alienShip.Height - 10;
-            _alienWeapon1 = tempPictureAlienWeapon;
+            _alienWeapon1 = new PictureBox();
+            _alienWeapon1.Image = pictureAlienWeapon.Image;
+            _alienWeapon1.Width = 40;
+            _alienWeapon1.Height = 94;
+            _alienWeapon1.Left = _alienShip.Left + 30;
+            _alienWeapon1.Top = _alienShip.Top + _alienShip.Height - 10;
             Controls.Add(_alienWeapon1);
             _alienWeapon1.BringToFront();
         }
 
         private void CreateAlienWeapon2()
         {
-            var tempPictureAlienWeapon = new PictureBox();
-            tempPictureAlienWeapon.Image = pictureAlienWeapon.Image;
-            tempPictureAlienWeapon.Width = 40;
-            tempPictureAlienWeapon.Height = 94;
-            tempPictureAlienWeapon.Left = _alienShip.Left + 30;
-            tempPictureAlienWeapon.Top = _alienShip.Top + _alienShip.Height - 10;
-            _alienWeapon2 = tempPictureAlienWeapon;
+            _alienWeapon2 = new PictureBox();
+            _alienWeapon2.Image = pictureAlienWeapon.Image;
+            _alienWeapon2.Width = 40;
+            _alienWeapon2.Height = 94;
+            _alienWeapon2.Left = _alienShip.Left + 30;
+            _alienWeapon2.Top = _alienShip.Top + _alienShip.Height - 10;
             Controls.Add(_alienWeapon2);
             _alienWeapon2.BringToFront();
         }
@@ -2068,31 +2055,27 @@ namespace DarkConquest
         /// </summary>
         private void StartStars()
         {
-            PictureBox star;
-
             for (var i = 0; i < 80; i++)
             {
-                var tempStar = new PictureBox();
-                tempStar.Name = "star";
-                tempStar.BackColor = Color.White;
-                tempStar.Width = 2;
-                tempStar.Height = 2;
-                tempStar.Left = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Width);
-                tempStar.Top = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Height);
-                star = tempStar;
+                var star = new PictureBox();
+                star.Name = "star";
+                star.BackColor = Color.White;
+                star.Width = 2;
+                star.Height = 2;
+                star.Left = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Width);
+                star.Top = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Height);
                 Controls.Add(star);
             }
 
             for (var i = 0; i < 20; i++)
             {
-                var tempStar = new PictureBox();
-                tempStar.Name = "star";
-                tempStar.BackColor = Color.DeepSkyBlue;
-                tempStar.Width = 2;
-                tempStar.Height = 2;
-                tempStar.Left = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Width);
-                tempStar.Top = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Height);
-                star = tempStar;
+                var star = new PictureBox();
+                star.Name = "star";
+                star.BackColor = Color.DeepSkyBlue;
+                star.Width = 2;
+                star.Height = 2;
+                star.Left = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Width);
+                star.Top = _rnd.Next(0, Screen.PrimaryScreen.Bounds.Height);
                 Controls.Add(star);
             }
 
