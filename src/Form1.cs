@@ -1772,7 +1772,7 @@ namespace DarkConquest
 
             for (var i = 0; i < 200; i++)
             {
-                Invoke(new Func<int>(() => _boss.Top = _boss.Top - 1));
+                Invoke(new MethodInvoker(() => _boss.Top = _boss.Top - 1));
                 await Task.Delay(1);
             }
         }
