@@ -36,17 +36,16 @@ namespace DarkConquest
 
         private const int DangerZoneTop = 400;
         /// <summary>
-        /// BaseSize also serves as the sprite width, the 100 ms delays, the star timer interval,
-        /// the starting rocket supply and the win bonus. Changing it changes all of them.
+        /// The width of the ship, the alien ship, the boss and the shield drop.
         /// </summary>
-        private const int BaseSize = 100;
+        private const int SpriteWidth = 100;
         private const int ShieldDropStart = -4096;
         private const int RocketDropStart = -2048;
         private const int EnergyDropStart = -1024;
         private const int HiddenTop = -512;
         private const int ShieldDuration = 15;
         /// <summary>
-        /// Also the number of steps in the boss intro slide.
+        /// The pixels a rocket climbs and a boss weapon falls per pass.
         /// </summary>
         private const int StepSize = 25;
         private const bool DebugMode = false;
@@ -92,7 +91,7 @@ namespace DarkConquest
 
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer {Interval = 1};
         private readonly PrivateFontCollection _fonts = new PrivateFontCollection();
-        private int _weaponFiredTotalAmount = BaseSize;
+        private int _weaponFiredTotalAmount = 100;
         private readonly Stopwatch _watch = new Stopwatch();
         private bool _firstRun = true;
         private bool _alienMovesRight = true;
@@ -132,7 +131,7 @@ namespace DarkConquest
 
             // Welcome message
             welcome.Text = ProgramName;
-            welcome.Height = BaseSize;
+            welcome.Height = 100;
             welcome.Top = 50;
             welcome.Left = Width / 2 - welcome.Width / 2;
             welcome.Visible = true;
@@ -207,10 +206,10 @@ namespace DarkConquest
             // Boss shown at the start countdown
             _bossIntro = new PictureBox();
             _bossIntro.Image = pictureBoss.Image;
-            _bossIntro.Width = BaseSize;
+            _bossIntro.Width = SpriteWidth;
             _bossIntro.Height = 74;
             _bossIntro.Left = Width / 2 - 55;
-            _bossIntro.Top = DangerZoneTop;
+            _bossIntro.Top = 400;
             Controls.Add(_bossIntro);
             _bossIntro.BringToFront();
 
@@ -218,7 +217,7 @@ namespace DarkConquest
             _planet.Image = picturePlanet.Image;
             _planet.Width = 199;
             _planet.Height = 191;
-            _planet.Left = BaseSize;
+            _planet.Left = 100;
             _planet.Top = HiddenTop;
             Controls.Add(_planet);
             _planet.BringToFront();
@@ -226,7 +225,7 @@ namespace DarkConquest
             // Player spaceship
             _spaceship = new PictureBox();
             _spaceship.Image = pictureSpaceship.Image;
-            _spaceship.Width = BaseSize;
+            _spaceship.Width = SpriteWidth;
             _spaceship.Height = 83;
             _spaceship.Left = Width / 2 - pictureSpaceship.Image.Width / 2;
             _spaceship.Top = Height - 230;
@@ -262,7 +261,7 @@ namespace DarkConquest
             _alienShip.Image = pictureAlienShip.Image;
             _alienShip.Top = -300;
             _alienShip.Left = Width / 2 - pictureAlienShip.Image.Width / 2;
-            _alienShip.Width = BaseSize;
+            _alienShip.Width = SpriteWidth;
             _alienShip.Height = 107;
             _alienShip.Visible = true;
             Controls.Add(_alienShip);
@@ -282,14 +281,14 @@ namespace DarkConquest
             _rocketDrop.Top = RocketDropStart;
             _rocketDrop.Left = _rnd.Next(300, Width - 200);
             _rocketDrop.Width = 71;
-            _rocketDrop.Height = BaseSize;
+            _rocketDrop.Height = 100;
             _rocketDrop.Visible = true;
             Controls.Add(_rocketDrop);
             _rocketDrop.BringToFront();
 
             _shieldDrop = new PictureBox();
             _shieldDrop.Image = pictureShield.Image;
-            _shieldDrop.Width = BaseSize;
+            _shieldDrop.Width = SpriteWidth;
             _shieldDrop.Height = 80;
             _shieldDrop.Left = Width / 2 - _rnd.Next(200, Width - 200);
             _shieldDrop.Top = ShieldDropStart;
@@ -308,7 +307,7 @@ namespace DarkConquest
             _boss = new PictureBox();
             _boss.Name = "boss";
             _boss.Image = pictureBoss.Image;
-            _boss.Width = BaseSize;
+            _boss.Width = SpriteWidth;
             _boss.Height = 74;
             _boss.Left = _spaceship.Left;
             _boss.Top = HiddenTop;
@@ -684,7 +683,7 @@ namespace DarkConquest
 
             Invoke(new MethodInvoker(() =>
             {
-                _boss.Top = BaseSize;
+                _boss.Top = 100;
                 bossLifeStatus.Visible = true;
                 bossLifeStatus.BringToFront();
                 _bossWeapon.Top = _boss.Top + _boss.Height;
@@ -697,12 +696,12 @@ namespace DarkConquest
         }
 
         /// <summary>
-        /// Tops the rockets left up to BaseSize, the hundred hits that win. AddExtraRockets blocks
+        /// Tops the rockets left up to 100, the hundred hits that win. AddExtraRockets blocks
         /// for three seconds, so this runs on a pool thread.
         /// </summary>
         private void MaximizeAmmunition()
         {
-            var missing = BaseSize - (_weaponFiredTotalAmount - _weaponFired);
+            var missing = 100 - (_weaponFiredTotalAmount - _weaponFired);
             if (missing > 0)
             {
                 AddExtraRockets(missing);
@@ -1111,9 +1110,8 @@ namespace DarkConquest
         }
 
         /// <summary>
-        /// Runs on each alienWeaponTimer tick on the UI thread. ShieldDuration is also the normal
-        /// fall speed of the first weapon (15 px per tick), so changing the shield length changes
-        /// that speed too. In hell mode the speeds are 35 and 30 px.
+        /// Runs on each alienWeaponTimer tick on the UI thread. The weapons fall 15 and 10 px per
+        /// tick, and 35 and 30 px in hell mode.
         /// </summary>
         private async Task MoveAlienWeapons()
         {
@@ -1122,7 +1120,7 @@ namespace DarkConquest
                 return;
             }
 
-            _alienWeapon1.Top = _alienWeapon1.Top + (_hellMode ? 35 : ShieldDuration);
+            _alienWeapon1.Top = _alienWeapon1.Top + (_hellMode ? 35 : 15);
             _alienWeapon2.Top = _alienWeapon2.Top + (_hellMode ? 30 : 10);
 
             // First alien weapon
@@ -1167,7 +1165,7 @@ namespace DarkConquest
                 CreateAlienWeapon1();
 
                 _forceFieldPicture.Image = pictureShieldRed.Image;
-                await Task.Delay(BaseSize);
+                await Task.Delay(100);
                 _forceFieldPicture.Image = pictureShieldBlue.Image;
             }
 
@@ -1206,7 +1204,7 @@ namespace DarkConquest
                 CreateAlienWeapon2();
 
                 _forceFieldPicture.Image = pictureShieldRed.Image;
-                await Task.Delay(BaseSize);
+                await Task.Delay(100);
                 _forceFieldPicture.Image = pictureShieldBlue.Image;
             }
         }
@@ -1534,9 +1532,9 @@ namespace DarkConquest
             _planet.Top = HiddenTop;
             _gameOver = false;
             _watch.Reset();
-            _weaponFiredTotalAmount = BaseSize;
+            _weaponFiredTotalAmount = 100;
             timeElapsedCounter.Text = _watch.Elapsed.ToString("mm\\:ss");
-            statusWeaponFiredCounter.Text = "0 / " + BaseSize;
+            statusWeaponFiredCounter.Text = "0 / " + _weaponFiredTotalAmount;
         }
 
         /// <summary>
@@ -1704,7 +1702,7 @@ namespace DarkConquest
         private async Task FireCooldown()
         {
             _canFire = false;
-            await Task.Delay(BaseSize);
+            await Task.Delay(100);
             _canFire = true;
         }
 
@@ -1717,7 +1715,7 @@ namespace DarkConquest
 
             _bossWeapon.Image = pictureBossWeaponHit.Image;
 
-            await Task.Delay(BaseSize);
+            await Task.Delay(100);
 
             _bossWeapon.Image = pictureBossWeapon.Image;
 
@@ -1741,7 +1739,7 @@ namespace DarkConquest
 
             _boss.Image = pictureBossHit.Image;
 
-            await Task.Delay(BaseSize);
+            await Task.Delay(100);
 
             _boss.Image = pictureBoss.Image;
 
@@ -1765,7 +1763,7 @@ namespace DarkConquest
             if (_bossDamage > 99)
             {
                 Invoke(new MethodInvoker(() => bossLifeStatus.Visible = false));
-                AddPoints(BaseSize);
+                AddPoints(100);
                 _isWinner = true;
                 return;
             }
@@ -1910,7 +1908,7 @@ namespace DarkConquest
             // Slides the menu down 100 px per step from -559 until it reaches the vertical centre.
             while (newGameHeader.Top < Height / 2 - newGameHeader.Height / 2)
             {
-                newGameHeader.Top += BaseSize; // slide it down
+                newGameHeader.Top += 100; // slide it down
 
                 await Task.Delay(1);
             }
@@ -2079,7 +2077,7 @@ namespace DarkConquest
                 Controls.Add(star);
             }
 
-            starTimer.Interval = BaseSize;
+            starTimer.Interval = 100;
             starTimer.Enabled = true;
         }
 
@@ -2134,7 +2132,7 @@ namespace DarkConquest
                 }
 
                 Invoke(new MethodInvoker(() => _planet.Top = _planet.Top + 1));
-                Thread.Sleep(BaseSize);
+                Thread.Sleep(100);
             }
         }
 
@@ -2194,7 +2192,7 @@ namespace DarkConquest
             Invoke(new MethodInvoker(() => startGameTimer.Visible = false));
             welcome.Visible = false;
 
-            for (var i = 0; i < StepSize; i++)
+            for (var i = 0; i < 25; i++)
             {
                 _bossIntro.Top -= 30;
                 _bossIntro.Left += 20;
@@ -2223,7 +2221,7 @@ namespace DarkConquest
                 BeginInvoke(new MethodInvoker(() =>
                 {
                     statusDangerousZone.Left = _spaceship.Left + _spaceship.Width / 2 - statusDangerousZone.Width / 2;
-                    statusDangerousZone.Top = _spaceship.Top + BaseSize;
+                    statusDangerousZone.Top = _spaceship.Top + 100;
                     statusDangerousZone.Visible = true;
                 }));
                 return;
