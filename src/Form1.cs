@@ -432,21 +432,21 @@ namespace DarkConquest
         /// Moves one pixel at a time, twenty times, so the shield picture is repositioned after
         /// every pixel while it is active.
         /// </summary>
-        private void MoveVertical(int u)
+        private void MoveVertical(int direction)
         {
             for (var i = 0; i < 20; i++)
             {
-                _spaceship.Top = _spaceship.Top + u;
+                _spaceship.Top = _spaceship.Top + direction;
                 if (_forceField)
                     ShieldMove();
             }
         }
 
-        private void MoveHorizontal(int u)
+        private void MoveHorizontal(int direction)
         {
             for (var i = 0; i < 20; i++)
             {
-                _spaceship.Left = _spaceship.Left + u;
+                _spaceship.Left = _spaceship.Left + direction;
                 if (_forceField)
                     ShieldMove();
             }
@@ -990,11 +990,11 @@ namespace DarkConquest
                 Invoke(new MethodInvoker(() => BackColor = Color.FromArgb(255, r, r, r)));
             }
 
-            foreach (Control x in Controls)
+            foreach (Control control in Controls)
             {
-                if (x is PictureBox && x.Name != "star" && x.Name != "spaceship" && x.Name != "boss")
+                if (control is PictureBox && control.Name != "star" && control.Name != "spaceship" && control.Name != "boss")
                 {
-                    Invoke(new MethodInvoker(() => x.Visible = false));
+                    Invoke(new MethodInvoker(() => control.Visible = false));
                 }
             }
 
